@@ -8,7 +8,7 @@ using UnityEngine.UI;
 public class ShoppingSystem : MonoBehaviour
 {
     /// <summary>
-    /// Cached balance, read from PlayerPrefs "Coin" on Awake and after each purchase; an absent key
+    /// Cached balance, read from PlayerPrefs "Coin" on Awake, after each purchase and on Reset; an absent key
     /// reads as 0, so a fresh install starts with no coins until Reset runs.
     /// </summary>
     private int Coin;
@@ -257,8 +257,8 @@ public class ShoppingSystem : MonoBehaviour
     }
 
     /// <summary>
-    /// Clears every ownership flag and sets the balance to 100000, but the cached Coin is not
-    /// refreshed, so the shown balance stays the same until Awake runs again.
+    /// Clears every ownership flag and sets the balance to 100000, re-reading the cached Coin so
+    /// that the page shows the new balance at once.
     /// </summary>
     public void Reset()
     {
@@ -271,6 +271,7 @@ public class ShoppingSystem : MonoBehaviour
         PlayerPrefs.SetInt("BuyF1", 0);
         PlayerPrefs.SetInt("BuyNokcha", 0);
         PlayerPrefs.SetInt("Coin", 100000);
+        Coin = PlayerPrefs.GetInt("Coin");
     }
 
     private void TextDown()
