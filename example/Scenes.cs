@@ -78,7 +78,7 @@ public static class Scenes
         {
             var car = Obj(name, "Player", 0, -3);
             car.SetActive(false);
-            car.AddComponent<Rigidbody2D>().linearDamping = 3;
+            car.AddComponent<Rigidbody2D>().linearDamping = 1;
             Box(car, 0.6f, 1.2f, true);
             Obj("Flame", parent: car.transform);
             Script<PlayerMovement>(car);

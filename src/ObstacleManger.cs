@@ -20,6 +20,7 @@ public class ObstacleManger : MonoBehaviour
     void Start()
     {
         StartCoroutine(Obstacle());
+        StartCoroutine(timeUp());
     }
 
     IEnumerator Obstacle()

@@ -41,3 +41,30 @@ static class Play
 
     public static int Count(string line) => Regex.Matches(Out.ToString(), "^" + Regex.Escape(line) + "\r?$", RegexOptions.Multiline).Count;
 }
+
+/// <summary>The race, "Main", as the example builds it.</summary>
+static class Race
+{
+    /// <summary>Opens the race from the car pages with the car that this CarSelect button picks.</summary>
+    public static void Start(string car = "Normal", params (string key, int value)[] prefs)
+    {
+        Play.Boot(prefs.Append(("Tutorial1", 1)).ToArray());
+        Play.Do("click SceneChange.Game_Start", "wait 0.2", "click CarSelect." + car, "wait 0.1");
+        Assert.Equal("Main", Host.Scene);
+    }
+
+    /// <summary>The fuel needle's angle: -10 is full.</summary>
+    public static float Fuel => Program.Angle(Host.Find("Fuel_Stick").transform);
+
+    public static GameObject Car => Host.Objects.First(o => o.tag == "Player" && o.activeInHierarchy);
+
+    /// <summary>Puts a copy of the prefab on the player's car and plays one frame.</summary>
+    public static GameObject Hit(GameObject prefab)
+    {
+        var copy = Object.Instantiate(prefab, Car.transform.position, Quaternion.identity);
+        Play.Do("wait 0.017");
+        return copy;
+    }
+
+    public static GameObject[] Traffic => Play.Get<ObstacleManger>().Obstacles;
+}
