@@ -102,6 +102,32 @@ public static class Scenes
         Script<ItemManager>("ItemManager").Item = new[] { Pickup("FuelItem"), Pickup("BoosterItem") };
         Fade<ScoreManager>("ScoreManager");
         Script<FailureManager>("FailureManager");
+        Script<BoosterManager>("BoosterManager");
+        Obj("AccelButton").SetActive(false);
+        Script<Accel>("Accel");
+        Script<ScoreAppear>("ScoreAppear");
+        Police();
+    }
+
+    /// <summary>PoliceManager with its three cars and their shots.</summary>
+    static void Police()
+    {
+        prefabs["Missile"] = Prefab<BossMissile>("BossMissile", "Untagged", 0.3f, 0.8f);
+        prefabs["DangerSign"] = Prefab<SignAttack>("DangerSign", "Untagged", 0, 0);
+        prefabs["Plus"] = Prefab<Plus>("Plus", "Plus", 0.5f, 0.5f);
+        prefabs["Water"] = Prefab<Water>("Water", "Untagged", 0.3f, 0.3f);
+        var truck = Obj("FireTruck");
+        var hose = Obj("Hos", parent: truck.transform);
+        var nozzle = Obj("Hos_tr", parent: hose.transform);
+        nozzle.transform.localRotation = Quaternion.Euler(0, 0, 180);
+        Obj("WaterPos", y: -0.6f, parent: nozzle.transform);
+        var manager = Script<PoliceManager>("PoliceManager");
+        manager.Police_TR.localPosition = new Vector3(0, 6);
+        manager.PoliceCar = new[]
+        {
+            Prefab<Police>("Police", "Untagged", 0, 0), Prefab<Ambulance>("Ambulance", "Untagged", 0, 0),
+            Host.Prefab(Script<FireTruck>(truck).gameObject),
+        };
     }
 
     static GameObject Pickup(string tag)

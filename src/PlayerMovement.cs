@@ -221,7 +221,8 @@ public class PlayerMovement : MonoBehaviour
 
     /// <summary>
     /// Adds 1 m every 0.2 s and restarts itself until CheckScore becomes 1. While boosting,
-    /// timeScale 2 makes the wait half as long in real time, so the distance rate doubles.
+    /// timeScale 2 makes the wait half as long in real time, so the distance rate doubles, and
+    /// each tick also starts BoosterScore for its 10 m bonus.
     /// </summary>
     IEnumerator ScoreCoroutine()
     {
@@ -236,6 +237,7 @@ public class PlayerMovement : MonoBehaviour
             if (PlayerPrefs.GetInt("BoosterGo") == 1)
             {
                 Time.timeScale = 2f;
+                StartCoroutine("BoosterScore");
             }
 
             StartCoroutine("ScoreCoroutine");

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
@@ -67,4 +68,16 @@ static class Race
     }
 
     public static GameObject[] Traffic => Play.Get<ObstacleManger>().Obstacles;
+
+    /// <summary>Plays the seconds and gives every object that was live at the end of a frame.</summary>
+    public static HashSet<GameObject> Watch(double seconds)
+    {
+        var seen = new HashSet<GameObject>();
+        for (int n = (int)(seconds / Program.FrameLength); n > 0; n--)
+        {
+            Play.Do("wait 0.017");
+            seen.UnionWith(Host.Objects.Where(o => o.activeInHierarchy));
+        }
+        return seen;
+    }
 }
