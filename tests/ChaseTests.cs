@@ -28,6 +28,8 @@ public class ChaseTests
         Assert.Equal(2f, Time.timeScale);
         Race.Hit(Race.Traffic[0]);
         Assert.Equal(-15f, Race.Fuel, 3);
+        Race.Hit(Race.Traffic[6]);
+        Assert.Equal(4, Play.Pref("Coin"));
         var before = Play.Pref("NowScore");
         Play.Do("wait 1");
         Assert.InRange(Play.Pref("NowScore") - before, 100, 120);

@@ -42,7 +42,10 @@ public class RaceTests
         Race.Start();
         Play.Do("wait 0.4");
         var first = Host.Objects.Single(o => o.name.EndsWith("(Clone)"));
-        Assert.InRange(first.transform.position.y, 3f, 6f);
+        var y = first.transform.position.y;
+        Assert.InRange(y, 3f, 6f);
+        Play.Do("wait 0.1");
+        Assert.True(first.transform.position.y < y);
         var passing = Object.Instantiate(Race.Traffic[2], new Vector2(2f, -5.5f), Quaternion.identity);
         Play.Do("wait 0.017");
         Assert.Contains(passing, Host.Objects);
@@ -108,7 +111,9 @@ public class RaceTests
         Assert.True(Play.Live("ScoreBoard"));
         Assert.Equal(1, Play.Count("sound: FailureSfx"));
 
-        Play.Do("click ScoreManager.Restart", "wait 0.5");
+        Play.Do("click ScoreManager.Restart");
+        Assert.True(Play.Live("Fade"));
+        Play.Do("wait 0.5");
         Assert.Equal("Small Car", Host.Scene);
         Assert.Equal(0.5f, Host.Find("BGM").GetComponent<AudioSource>().volume);
         Play.Do("click CarSelect.Normal", "wait 0.5");
