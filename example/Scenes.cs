@@ -98,7 +98,7 @@ public static class Scenes
             Prefab<CoinCar>("Taxi", "Coin_Car", 0.6f, 1.2f), Prefab<CoinCar>("Gold_Car", "Coin_Car_2", 0.6f, 1.2f),
             Prefab<CoinCar>("Coin_Truck", "Coin_Car", 0.7f, 1.6f),
         };
-        prefabs["Pop_Effect"] = Host.Prefab(Script<DelPop>("Pop").gameObject);
+        prefabs["Pop_Effect"] = Prefab<DelPop>("Pop", "Untagged", 0, 0);
         Script<ItemManager>("ItemManager").Item = new[] { Pickup("FuelItem"), Pickup("BoosterItem") };
         Fade<ScoreManager>("ScoreManager");
         Script<FailureManager>("FailureManager");
@@ -145,7 +145,7 @@ public static class Scenes
         return Script<T>(go, ("fade", "Fade"), ("fadeG", "Fade"));
     }
 
-    static void Explosion() => prefabs["Explosion_Effect"] = Host.Prefab(Script<DelExplosion>("Explosion").gameObject);
+    static void Explosion() => prefabs["Explosion_Effect"] = Prefab<DelExplosion>("Explosion", "Untagged", 0, 0);
 
     /// <summary>A prefab with the script and, for a size above zero, a box collider.</summary>
     static GameObject Prefab<T>(string name, string tag, float width, float height, bool trigger = false)
@@ -195,8 +195,7 @@ public static class Scenes
         {
             var name = renames.FirstOrDefault(r => r.field == f.Name).obj ?? f.Name;
             var type = f.FieldType;
-            if (f.GetValue(script) != null || !(type == typeof(AudioClip) || typeof(UnityEngine.Object).IsAssignableFrom(type) && !type.IsArray))
-                continue;
+            if (f.GetValue(script) != null || !typeof(UnityEngine.Object).IsAssignableFrom(type)) continue;
             if (type == typeof(AudioClip))
             {
                 f.SetValue(script, new AudioClip(name));

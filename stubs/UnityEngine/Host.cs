@@ -108,8 +108,7 @@ namespace UnityEngine
         public static void Click(string type, string method)
         {
             Starts();
-            var target = objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components)
-                .FirstOrDefault(c => c.GetType().Name == type);
+            var target = Live<Component>().FirstOrDefault(c => c.GetType().Name == type);
             var info = target?.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public, System.Type.EmptyTypes);
             if (info == null) Error($"no live {type} with a public {method}()");
             else Guard(() => info.Invoke(target, null), type, method);
@@ -222,9 +221,9 @@ namespace UnityEngine
             {
                 go.destroyed = true;
                 objects.Remove(go);
-                StopRoutines(go);
-                invokes.RemoveAll(i => i.owner.gameObject == go);
             }
+            StopRoutines(root);
+            invokes.RemoveAll(i => i.owner.gameObject.destroyed);
         }
 
         static IEnumerable<GameObject> Tree(GameObject root) =>
@@ -233,16 +232,18 @@ namespace UnityEngine
         static List<MonoBehaviour> Behaviours(Func<MonoBehaviour, bool> which) =>
             objects.ToList().SelectMany(o => o.components.OfType<MonoBehaviour>()).Where(which).ToList();
 
+        static List<T> Live<T>() => objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<T>()).ToList();
+
         /// <summary>Moves bodies by their velocity, then sends the messages of each new overlap.</summary>
         static void Physics()
         {
             float dt = Time.deltaTime;
-            foreach (var body in objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Rigidbody2D>()).ToList())
+            foreach (var body in Live<Rigidbody2D>())
             {
                 body.velocity = body.velocity * (1f / (1f + dt * body.linearDamping));
                 body.transform.position += (Vector3)(body.velocity * dt);
             }
-            var live = objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Collider2D>()).ToList();
+            var live = Live<Collider2D>();
             var touching = new HashSet<(Collider2D, Collider2D)>();
             var began = new List<(Collider2D a, Collider2D b)>();
             for (int i = 0; i < live.Count; i++)
