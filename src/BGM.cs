@@ -5,10 +5,18 @@ using UnityEngine;
 /// Kept across scene loads; a saved "BGM" of 1 mutes it and 0 plays at half volume.
 /// </summary>
 public class BGM : MonoBehaviour {
+    static BGM kept;
     
 
     void Start()
     {
+        // A copy made when its scene loads again goes at once, so one plays and "BGM" stays.
+        if (kept != null && kept != this)
+        {
+            Destroy(gameObject);
+            return;
+        }
+        kept = this;
         // Resets "BGM" to 0 at start, so the music always starts unmuted.
         PlayerPrefs.SetInt("BGM", 0);
         DontDestroyOnLoad(gameObject);

@@ -50,7 +50,7 @@ public class ObstacleManger : MonoBehaviour
         }
         if (PlayerPrefs.GetInt("BoosterGo") == 0 && PlayerPrefs.GetInt("isPoliceSpawn") == 0)
         {
-                Speed = Random.Range(1, 2);
+                Speed = Random.Range(1f, 2f);
         }
         if (PlayerPrefs.GetInt("BoosterCtrl") == 1 && PlayerPrefs.GetInt("isPoliceSpawn") == 0)
         {
@@ -63,7 +63,7 @@ public class ObstacleManger : MonoBehaviour
     IEnumerator SpeedCtrl()
     {
         yield return new WaitForSeconds(5f);
-        Speed = Random.Range(1, 2);
+        Speed = Random.Range(1f, 2f);
 
     }
     IEnumerator timeUp()

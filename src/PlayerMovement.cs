@@ -374,7 +374,7 @@ public class PlayerMovement : MonoBehaviour
                 PlayerPrefs.SetInt("Guage", Booster);
                 Fuel += 10f;
             }
-            if (PlayerPrefs.GetInt("Guage") >= 3 && Booster >= 3)
+            else if (PlayerPrefs.GetInt("Guage") >= 3 && Booster >= 3)
             {
                 Fuel += 10f;
             }

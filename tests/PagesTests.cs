@@ -112,5 +112,12 @@ public class PagesTests
         Assert.Equal("Small Car", Host.Scene);
         Assert.Same(music, Host.Find("BGM")?.GetComponent<AudioSource>());
         Assert.Equal(0.5f, music.volume);
+
+        // Muted, then back in the menu: still the one music object, still muted.
+        PlayerPrefs.SetInt("BGM", 1);
+        Application.LoadLevel("Menu");
+        Play.Do("wait 0.1");
+        Assert.Single(Host.Objects, o => o.activeInHierarchy && o.GetComponent<BGM>() != null);
+        Assert.Equal(0f, music.volume);
     }
 }

@@ -14,6 +14,17 @@ namespace UnityEngine
 
         internal Object Copy() => (Object)MemberwiseClone();
 
+        /// <summary>As in Unity, a destroyed object or a component on one equals null.</summary>
+        static bool Gone(Object o) => o is null || (o as GameObject ?? (o as Component)?.gameObject)?.destroyed == true;
+
+        public static bool operator ==(Object a, Object b) => Gone(a) ? Gone(b) : !Gone(b) && ReferenceEquals(a, b);
+
+        public static bool operator !=(Object a, Object b) => !(a == b);
+
+        public override bool Equals(object other) => base.Equals(other);
+
+        public override int GetHashCode() => base.GetHashCode();
+
         /// <summary>Copies the object with its children and components into the scene.</summary>
         public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation) =>
             Host.Instantiate(original, position, rotation);
