@@ -43,19 +43,19 @@ public class Missile : MonoBehaviour
     {
         if (coll.gameObject.tag == "Player")
         {
-            GameObject prefab = Instantiate(Explosion_Effect, Explosion_Pos.position, Quaternion.identity);
+            Instantiate(Explosion_Effect, Explosion_Pos.position, Quaternion.identity);
             Destroy(gameObject);
         }
 
         if (coll.gameObject.tag == "Obstacle")
         {
-            GameObject prefab = Instantiate(Explosion_Effect, Explosion_Pos.position, Quaternion.identity);
+            Instantiate(Explosion_Effect, Explosion_Pos.position, Quaternion.identity);
             Destroy(gameObject);
         }
 
         if (coll.gameObject.tag == "Obstacle_2")
         {
-            GameObject prefab = Instantiate(Explosion_Effect, Explosion_Pos.position, Quaternion.identity);
+            Instantiate(Explosion_Effect, Explosion_Pos.position, Quaternion.identity);
             Destroy(gameObject);
         }
     }
@@ -63,19 +63,19 @@ public class Missile : MonoBehaviour
     {
         if (coll.gameObject.tag == "Player")
         {
-            GameObject prefab = Instantiate(Explosion_Effect, Explosion_Pos.position, Quaternion.identity);
+            Instantiate(Explosion_Effect, Explosion_Pos.position, Quaternion.identity);
             Destroy(gameObject);
         }
 
         if (coll.gameObject.tag == "Obstacle")
         {
-            GameObject prefab = Instantiate(Explosion_Effect, Explosion_Pos.position, Quaternion.identity);
+            Instantiate(Explosion_Effect, Explosion_Pos.position, Quaternion.identity);
             Destroy(gameObject);
         }
 
         if (coll.gameObject.tag == "Obstacle_2")
         {
-            GameObject prefab = Instantiate(Explosion_Effect, Explosion_Pos.position, Quaternion.identity);
+            Instantiate(Explosion_Effect, Explosion_Pos.position, Quaternion.identity);
             Destroy(gameObject);
         }
     }

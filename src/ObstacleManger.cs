@@ -39,7 +39,7 @@ public class ObstacleManger : MonoBehaviour
    
     private void Update()
     {
-        Speed = Speed -= time;
+        Speed -= time;
         if(PlayerPrefs.GetInt("isPoliceSpawn") == 1)
         {
             Speed = 15f;
