@@ -24,7 +24,7 @@ public class BossMissile : MonoBehaviour {
     /// </summary>
     void OnTriggerEnter2D(Collider2D coll)
     {
-        if (coll.gameObject.tag == ("Player"))
+        if (coll.gameObject.tag == "Player")
         {
             Instantiate(Explosion_Effect, Explosion_Pos.position, Quaternion.identity);
             Destroy(gameObject);

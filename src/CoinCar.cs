@@ -21,13 +21,13 @@ public class CoinCar : MonoBehaviour {
 		// Base speed 9 units per second, growing from here on.
 		speed = 9f;
 
-        if (gameObject.tag == ("Coin_Car"))
+        if (gameObject.tag == "Coin_Car")
         {
             // Turned 180 degrees about Y and Z, so "up" in local space points down the screen.
             transform.rotation = Quaternion.Euler(0, 180, 180);
 
         }
-        if (gameObject.tag == ("Coin_Car_2"))
+        if (gameObject.tag == "Coin_Car_2")
         {
 
             transform.rotation = Quaternion.Euler(0, 180, 180);
@@ -51,12 +51,12 @@ public class CoinCar : MonoBehaviour {
 
         
 		
-		if (gameObject.tag == ("Coin_Car"))
+		if (gameObject.tag == "Coin_Car")
 		{
 			transform.Translate (Vector2.up * Time.deltaTime * speed);
 			
 		}
-		if (gameObject.tag == ("Coin_Car_2"))
+		if (gameObject.tag == "Coin_Car_2")
 		{
 			transform.Translate (Vector2.up * Time.deltaTime * speed);
 		}
@@ -74,21 +74,21 @@ public class CoinCar : MonoBehaviour {
 	void OnCollisionEnter2D (Collision2D coll)
 	{
 
-		if (coll.gameObject.tag == ("Player"))
+		if (coll.gameObject.tag == "Player")
 		{
 			
 			Instantiate(Explosion_Effect, Explosion_Pos.position,  Quaternion.identity);
 			Destroy(gameObject);
 		}
 		
-		if (coll.gameObject.tag == ("Obstacle"))
+		if (coll.gameObject.tag == "Obstacle")
 		{
 			
 			Instantiate(Explosion_Effect, Explosion_Pos.position,  Quaternion.identity);
 			Destroy(gameObject);	
 		}
 		
-		if (coll.gameObject.tag == ("Obstacle_2"))
+		if (coll.gameObject.tag == "Obstacle_2")
 		{
 			
 			Instantiate(Explosion_Effect, Explosion_Pos.position,  Quaternion.identity);
@@ -97,7 +97,7 @@ public class CoinCar : MonoBehaviour {
 			
 		}
 		
-		if (coll.gameObject.tag == ("Coin_Car"))
+		if (coll.gameObject.tag == "Coin_Car")
 		{
 			
 			Instantiate(Explosion_Effect, Explosion_Pos.position,  Quaternion.identity);
@@ -105,7 +105,7 @@ public class CoinCar : MonoBehaviour {
 			
 		}
 		
-		if (coll.gameObject.tag == ("Coin_Car_2"))
+		if (coll.gameObject.tag == "Coin_Car_2")
 		{
 			
 			Instantiate(Explosion_Effect, Explosion_Pos.position,  Quaternion.identity);
@@ -117,21 +117,21 @@ public class CoinCar : MonoBehaviour {
 	}
     void OnTriggerEnter2D(Collider2D coll)
     {
-        if (coll.gameObject.tag == ("Player"))
+        if (coll.gameObject.tag == "Player")
         {
 
             Instantiate(Explosion_Effect, Explosion_Pos.position, Quaternion.identity);
             Destroy(gameObject);
         }
 
-        if (coll.gameObject.tag == ("Obstacle"))
+        if (coll.gameObject.tag == "Obstacle")
         {
 
             Instantiate(Explosion_Effect, Explosion_Pos.position, Quaternion.identity);
             Destroy(gameObject);
         }
 
-        if (coll.gameObject.tag == ("Obstacle_2"))
+        if (coll.gameObject.tag == "Obstacle_2")
         {
 
             Instantiate(Explosion_Effect, Explosion_Pos.position, Quaternion.identity);
@@ -140,7 +140,7 @@ public class CoinCar : MonoBehaviour {
 
         }
 
-        if (coll.gameObject.tag == ("Coin_Car"))
+        if (coll.gameObject.tag == "Coin_Car")
         {
 
             Instantiate(Explosion_Effect, Explosion_Pos.position, Quaternion.identity);
@@ -148,7 +148,7 @@ public class CoinCar : MonoBehaviour {
 
         }
 
-        if (coll.gameObject.tag == ("Coin_Car_2"))
+        if (coll.gameObject.tag == "Coin_Car_2")
         {
 
             Instantiate(Explosion_Effect, Explosion_Pos.position, Quaternion.identity);
