@@ -10,12 +10,12 @@ public class FadeOut : MonoBehaviour {
     public GameObject fadeG;
     float fades;
 
-    bool time;
+    bool fadeDone;
 
     void Awake()
     {
         fadeG.SetActive(true);
-        time = false;
+        fadeDone = false;
 
         fades = 1;
 
@@ -38,7 +38,7 @@ public class FadeOut : MonoBehaviour {
 
         yield return new WaitForSeconds(0.01f);
 
-        if (fades > 0 && !time)
+        if (fades > 0 && !fadeDone)
         {
 
             fades -= 0.1f;
@@ -53,7 +53,7 @@ public class FadeOut : MonoBehaviour {
         // be needed before this is reached.
         if(fades <= 0)
         {
-            time = true;
+            fadeDone = true;
 
           
             fadeG.SetActive(false);

@@ -19,7 +19,7 @@ public class ScoreManager : MonoBehaviour
     public GameObject fadeG;
     float fades;
 
-    bool time;
+    bool fadeDone;
     /// <summary>
     /// Die limits the failure sound to one play per scene load, while the board stays shown every
     /// frame.
@@ -29,7 +29,7 @@ public class ScoreManager : MonoBehaviour
     void Awake()
     {
         fadeG.SetActive(false);
-        time = false;
+        fadeDone = false;
         fades = 0;
         fade.color = new Color(255f, 255f, 255f, 0);
         Die = false;
@@ -88,13 +88,13 @@ public class ScoreManager : MonoBehaviour
 
     /// <summary>
     /// Each pass adds 0.1 alpha after a short wait, so about ten passes reach 1 and load "Small
-    /// Car". After that, time blocks further steps.
+    /// Car". After that, fadeDone blocks further steps.
     /// </summary>
     IEnumerator FadeIn()
     {
         yield return new WaitForSeconds(0.001f);
 
-        if (fades < 1 && time == false)
+        if (fades < 1 && fadeDone == false)
         {
             fades += 0.1f;
             fade.color = new Color(255f, 255f, 255f, fades);
@@ -103,7 +103,7 @@ public class ScoreManager : MonoBehaviour
 
         if (fades >= 1)
         {
-            time = true;
+            fadeDone = true;
             Application.LoadLevel("Small Car");
             StopCoroutine(FadeIn());
         }
